@@ -110,6 +110,12 @@ namespace UI.DotNetBaseUI.PhotoShowEditor.ElementModifiers
             return _element;
         }
 
+        public override void CancelCompletedCallback(PhotoShowControl ctrl)
+        {
+            Array.Copy(_srcXArr, _element._xArr, 4);
+            Array.Copy(_srcYArr, _element._yArr, 4);
+        }
+
         public int GetAnchorPointIndex(PhotoShowControl ctrl, PhotoShowEditManipulatorEventArgs e)
         {
             double radius = Math.Pow(_anchorClientRadius / ctrl._zoomFactor, 2);

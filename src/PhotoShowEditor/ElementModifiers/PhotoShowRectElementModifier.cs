@@ -317,6 +317,14 @@ namespace UI.DotNetBaseUI.PhotoShowEditor.ElementModifiers
             return _element;
         }
 
+        public override void CancelCompletedCallback(PhotoShowControl ctrl)
+        {
+            _element._left = _srcLeft;
+            _element._top = _srcTop;
+            _element._right = _srcRight;
+            _element._bottom = _srcBottom;
+        }
+
         /// <summary>
         /// 根据鼠标位置获取客户区锚点
         /// </summary>

@@ -1077,6 +1077,75 @@ namespace UI.DotNetBaseUI.PhotoShowEditor
 
 
 
+        #region protected override void OnMouseEnter(EventArgs e)
+        /// <summary>
+        /// 触发MouseEnter事件
+        /// </summary>
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            var update = HandleEvent(e, PhotoShowControlEventType.MouseEnter,
+                t => { },
+                t => false,
+                (a, b) => a.StartMouseEnter(this, b),
+                (a, b) => a.StopMouseEnter(this, b),
+                (a, b) =>
+                {
+                    b.UpdateData();
+                }
+            );
+            base.OnMouseEnter(e);
+
+            if (update) Invalidate();
+        }
+        #endregion
+
+
+
+        #region protected override void OnMouseHover(EventArgs e)
+        /// <summary>
+        /// 触发MouseHover事件
+        /// </summary>
+        protected override void OnMouseHover(EventArgs e)
+        {
+            var update = HandleEvent(e, PhotoShowControlEventType.MouseHover,
+                t => { },
+                t => false,
+                (a, b) => a.StartMouseHover(this, b),
+                (a, b) => a.StopMouseHover(this, b),
+                (a, b) =>
+                {
+                    b.UpdateData();
+                }
+            );
+            base.OnMouseHover(e);
+
+            if (update) Invalidate();
+        }
+        #endregion
+
+
+
+        #region protected override void OnClientSizeChanged(EventArgs e)
+        /// <summary>
+        /// 触发ClientSizeChanged事件
+        /// </summary>
+        protected override void OnClientSizeChanged(EventArgs e)
+        {
+            var update = HandleEvent(e, PhotoShowControlEventType.ClientSizeChanged,
+                t => { },
+                t => false,
+                (a, b) => a.StartClientSizeChanged(this, b),
+                (a, b) => a.StopClientSizeChanged(this, b),
+                (a, b) =>
+                {
+                    b.UpdateData();
+                }
+            );
+            base.OnClientSizeChanged(e);
+
+            if (update) Invalidate();
+        }
+        #endregion
 
 
 
@@ -1133,6 +1202,30 @@ namespace UI.DotNetBaseUI.PhotoShowEditor
                 }
             );
             base.OnKeyUp(e);
+
+            if (update) Invalidate();
+        }
+        #endregion
+
+
+
+        #region protected override void OnKeyPress(KeyPressEventArgs e)
+        /// <summary>
+        /// 触发KeyPress事件
+        /// </summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            var update = HandleEvent(e, PhotoShowControlEventType.KeyPress,
+                t => { },
+                t => false,
+                (a, b) => a.StartKeyPress(this, b),
+                (a, b) => a.StopKeyPress(this, b),
+                (a, b) =>
+                {
+                    b.UpdateData(a.KeyChar);
+                }
+            );
+            base.OnKeyPress(e);
 
             if (update) Invalidate();
         }

@@ -1,8 +1,9 @@
 #!/bin/bash
-# Installs from Debian, only when missing, what the build, the tests and the example need, and starts the printer:
+# Installs from Debian, only when missing, what the build, the tests and the example need (a Chinese font for the
+# captions among them), and starts the printer:
 # cups with printer-driver-cups-pdf stands in for a real printer (its queue PDF writes PDF files).
 set -e
-packages="mono-complete xvfb xauth xdotool cups printer-driver-cups-pdf"
+packages="mono-complete xvfb xauth xdotool cups printer-driver-cups-pdf fonts-wqy-microhei"
 missing=""
 for package in $packages; do
     dpkg -s "$package" >/dev/null 2>&1 || missing="$missing $package"

@@ -10,15 +10,7 @@ namespace DevExpress.XtraBars
 {
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
-    public class ItemClickEventArgs : EventArgs
-    {
-        public ItemClickEventArgs(BarItem item)
-        {
-            Item = item;
-        }
-
-        public BarItem Item { get; private set; }
-    }
+    public class ItemClickEventArgs : EventArgs { }
 
     public class BarItemImageOptions
     {
@@ -69,7 +61,7 @@ namespace DevExpress.XtraBars
         {
             if (ItemClick != null)
             {
-                ItemClick(this, new ItemClickEventArgs(this));
+                ItemClick(this, new ItemClickEventArgs());
             }
         }
     }

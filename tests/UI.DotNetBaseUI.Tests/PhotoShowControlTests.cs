@@ -80,6 +80,14 @@ namespace UI.DotNetBaseUI.Tests
                 ctrl.RecoveLayoutMode();
                 Assert.Equal(2, ctrl.ZoomFactor);
             }
+
+            // 尚无大小时设置的布局在控件有了大小后才计算
+            PhotoShowControl unsized = new PhotoShowControl { LayoutMode = PhotoShowLayoutMode.Zoom, Image = Solid(200, 100, Color.Red) };
+            using (Form form = Ui.Show(unsized))
+            {
+                Assert.Equal(2, unsized.ZoomFactor);
+                AssertLogic(unsized, 0, 50, 0, 0);
+            }
         }
 
         [Fact]
@@ -131,6 +139,7 @@ namespace UI.DotNetBaseUI.Tests
                 AssertLogic(ctrl, 400, 150, 110, 35);
                 Assert.False(ctrl.AutoLogicRect(10, 10, 11, 60));
                 Assert.Equal(4, ctrl.ZoomFactor);
+                Assert.False(new PhotoShowControl().AutoLogicRect(10, 10, 110, 60));
             }
         }
 

@@ -155,6 +155,11 @@ namespace UI.DotNetBaseUI.PhotoShowEditor
         /// </summary>
         protected internal PhotoShowLayoutMode _layoutMode = PhotoShowLayoutMode.None;
 
+        /// <summary>
+        /// 客户端区域为空时未计算的布局模式，待有了大小后再重置
+        /// </summary>
+        protected internal bool _layoutModePending;
+
 
         /// <summary>
         /// 创建一个PhotoShowControl实例
@@ -1142,6 +1147,11 @@ namespace UI.DotNetBaseUI.PhotoShowEditor
                 }
             );
             base.OnClientSizeChanged(e);
+            if (_layoutModePending && !ClientSize.IsEmpty)
+            {
+                ResetLayoutMode();
+                update = true;
+            }
 
             if (update) Invalidate();
         }
@@ -1408,11 +1418,16 @@ namespace UI.DotNetBaseUI.PhotoShowEditor
         /// </summary>
         protected internal virtual void ResetLayoutMode()
         {
+            _layoutModePending = false;
             if (_image == null || _layoutMode == PhotoShowLayoutMode.None)
             {
                 _zoomFactor = 1;
                 _offsetX = 0;
                 _offsetY = 0;
+            }
+            else if (ClientSize.Width <= 0 || ClientSize.Height <= 0)
+            {
+                _layoutModePending = true;
             }
             else if (_layoutMode == PhotoShowLayoutMode.Center)
             {
@@ -1463,7 +1478,7 @@ namespace UI.DotNetBaseUI.PhotoShowEditor
         {
             double logicWidth = right - left;
             double logicHeight = bottom - top;
-            if (logicWidth < minLogicWidth || logicHeight < minLogicHeight)
+            if (logicWidth < minLogicWidth || logicHeight < minLogicHeight || ClientSize.Width <= 0 || ClientSize.Height <= 0)
             {
                 return false;
             }

@@ -107,11 +107,12 @@ namespace UI.DotNetBaseUI.Example
             Bitmap bitmap = new Bitmap(1600, 1200);
             using (Graphics g = Graphics.FromImage(bitmap))
             using (LinearGradientBrush brush = new LinearGradientBrush(new Rectangle(0, 0, 1600, 1200), Color.SkyBlue, Color.SeaGreen, 45f))
+            using (Font font = new Font(FontFamily.GenericSansSerif, 60))
             {
                 g.FillRectangle(brush, 0, 0, 1600, 1200);
                 g.FillEllipse(Brushes.Gold, 1150, 150, 250, 250);
                 g.FillPolygon(Brushes.SaddleBrown, new[] { new Point(100, 1100), new Point(600, 500), new Point(1100, 1100) });
-                g.DrawString("UI.DotNetBaseUI", new Font(FontFamily.GenericSansSerif, 60), Brushes.White, 100, 100);
+                g.DrawString("UI.DotNetBaseUI", font, Brushes.White, 100, 100);
             }
             return bitmap;
         }

@@ -1147,7 +1147,7 @@ namespace UI.DotNetBaseUI.PhotoShowEditor
                 }
             );
             base.OnClientSizeChanged(e);
-            if (_layoutModePending && !ClientSize.IsEmpty)
+            if (_layoutModePending && ClientSize.Width > 0 && ClientSize.Height > 0)
             {
                 ResetLayoutMode();
                 update = true;

@@ -11,7 +11,7 @@ namespace UI.DotNetBaseUI.PdfViewer
     public partial class PdfViewerForm : RibbonForm
     {
         string m_mainFormText;
-        Stream m_fileSteam;
+        Stream m_fileStream;
         IPdfView m_pdfView;
         SizeF m_pageSize = new SizeF((210f / 25.4f) * 100f, (297f / 25.4f) * 100f);
         double m_leftMargin = 10;
@@ -29,13 +29,12 @@ namespace UI.DotNetBaseUI.PdfViewer
         {
             DisposeStream();
             var realPageSize = new SizeF(m_pageSize.Width / 100f, m_pageSize.Height / 100f);
-            m_fileSteam = m_pdfView.GetDocument(realPageSize,
+            m_fileStream = m_pdfView.GetDocument(realPageSize,
                 pageSetupDialog.PageSettings.Margins.Left / 100d,
                 pageSetupDialog.PageSettings.Margins.Top / 100d,
                 pageSetupDialog.PageSettings.Margins.Right / 100d,
-                            pageSetupDialog.PageSettings.Margins.Bottom / 100d
-);
-            pdfViewer.LoadDocument(m_fileSteam);
+                pageSetupDialog.PageSettings.Margins.Bottom / 100d);
+            pdfViewer.LoadDocument(m_fileStream);
             return true;
         }
 
@@ -47,7 +46,7 @@ namespace UI.DotNetBaseUI.PdfViewer
             pdfViewer.DocumentProducer = "Sample Producer Inc.";
             pdfViewer.DocumentChanged += OnPdfViewerDocumentChanged;
             pdfViewer.UriOpening += OnPdfViewerUriOpening;
-            ///设置边距  注意！设置边距的单位是英寸的百分之一
+            //设置边距  注意！设置边距的单位是英寸的百分之一
             pageSetupDialog.PageSettings.Margins.Left = (int)Math.Round(m_leftMargin * 3.93701);
             pageSetupDialog.PageSettings.Margins.Right = (int)Math.Round(m_rightMargin * 3.93701);
             pageSetupDialog.PageSettings.Margins.Top = (int)Math.Round(m_topMargin * 3.93701);
@@ -57,13 +56,13 @@ namespace UI.DotNetBaseUI.PdfViewer
 
         bool DisposeStream()
         {
-            if (m_fileSteam == null)
+            if (m_fileStream == null)
             {
                 return true;
             }
-            m_fileSteam.Close();
-            m_fileSteam.Dispose();
-            m_fileSteam = null;
+            m_fileStream.Close();
+            m_fileStream.Dispose();
+            m_fileStream = null;
             pdfViewer.CloseDocument();
             return true;
         }
@@ -104,8 +103,8 @@ namespace UI.DotNetBaseUI.PdfViewer
             m_rightMargin = pageSetupDialog.PageSettings.Margins.Right / 3.93701;
             m_topMargin = pageSetupDialog.PageSettings.Margins.Top / 3.93701;
             m_bottomMargin = pageSetupDialog.PageSettings.Margins.Bottom / 3.93701;
-            m_pageSize.Width = pageSetupDialog.PageSettings.Landscape ? (int)pageSetupDialog.PageSettings.PaperSize.Height : pageSetupDialog.PageSettings.PaperSize.Width;
-            m_pageSize.Height = pageSetupDialog.PageSettings.Landscape ? (int)pageSetupDialog.PageSettings.PaperSize.Width : pageSetupDialog.PageSettings.PaperSize.Height;
+            m_pageSize.Width = pageSetupDialog.PageSettings.Landscape ? pageSetupDialog.PageSettings.PaperSize.Height : pageSetupDialog.PageSettings.PaperSize.Width;
+            m_pageSize.Height = pageSetupDialog.PageSettings.Landscape ? pageSetupDialog.PageSettings.PaperSize.Width : pageSetupDialog.PageSettings.PaperSize.Height;
             RefreshView();
         }
 

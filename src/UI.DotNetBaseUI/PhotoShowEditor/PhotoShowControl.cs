@@ -1663,8 +1663,7 @@ namespace UI.DotNetBaseUI.PhotoShowEditor
             /// <param name="element">元素</param>
             public void Add(PhotoShowElement element)
             {
-                int num;
-                num = _size + 1;
+                int num = _size + 1;
                 EnsureCapacity(num);
                 _items[_size] = element;
                 _size = num;
@@ -1686,8 +1685,7 @@ namespace UI.DotNetBaseUI.PhotoShowEditor
                     int count = collection.Count;
                     if (count > 0)
                     {
-                        int num;
-                        num = _size + count;
+                        int num = _size + count;
                         EnsureCapacity(num);
                         collection.CopyTo(_items, _size);
                         _size = num;

@@ -119,7 +119,7 @@ namespace UI.DotNetBaseUI.PhotoShowEditor.EditManipulators
                 double clientX = 0.0;
                 double clientY = 0.0;
                 ctrl.LogicToClient(_centerX, _centerY, out clientX, out clientY);
-                PointF mousePosition = (PointF)ctrl.PointToClient(Control.MousePosition);
+                PointF mousePosition = ctrl.PointToClient(Control.MousePosition);
                 double clientRadius = Math.Sqrt(Math.Pow(mousePosition.X - clientX, 2) + Math.Pow(mousePosition.Y - clientY, 2));
                 double drawLeft = clientX - clientRadius;
                 double drawTop = clientY - clientRadius;

@@ -107,7 +107,7 @@ namespace UI.DotNetBaseUI.PhotoShowEditor.EditManipulators
                     pts[i].X = (float) x;
                     pts[i].Y = (float) y;
                 }
-                pts[3] = (PointF) ctrl.PointToClient(Control.MousePosition);
+                pts[3] = ctrl.PointToClient(Control.MousePosition);
                 e.Graphics.DrawPolygon(_drawPen, pts);
             }
             else
@@ -120,7 +120,7 @@ namespace UI.DotNetBaseUI.PhotoShowEditor.EditManipulators
                     pts[i].X = (float) x;
                     pts[i].Y = (float) y;
                 }
-                pts[count] = (PointF) ctrl.PointToClient(Control.MousePosition);
+                pts[count] = ctrl.PointToClient(Control.MousePosition);
                 e.Graphics.DrawLines(_drawPen, pts);
             }
         }

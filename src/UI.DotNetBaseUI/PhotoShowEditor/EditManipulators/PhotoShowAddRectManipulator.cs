@@ -100,7 +100,7 @@ namespace UI.DotNetBaseUI.PhotoShowEditor.EditManipulators
             {
                 double x1, y1;
                 ctrl.LogicToClient(_x1, _y1, out x1, out y1);
-                PointF point2 = (PointF) ctrl.PointToClient(Control.MousePosition);
+                PointF point2 = ctrl.PointToClient(Control.MousePosition);
                 double left = Math.Min(x1, point2.X);
                 double right = Math.Max(x1, point2.X);
                 double top = Math.Min(y1, point2.Y);

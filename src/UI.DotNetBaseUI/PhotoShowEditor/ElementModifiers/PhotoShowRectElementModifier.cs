@@ -158,7 +158,7 @@ namespace UI.DotNetBaseUI.PhotoShowEditor.ElementModifiers
                 _element.SelectedRenderer(ctrl, e, clip);
             }
             float anchorFloatW = (float)(_anchorClientRadius * 2);
-            for (int i = 0; i <= 7; i++)
+            for (int i = 0; i <= (int)AnchorPositionType.Left; i++)
             {
                 AnchorPositionType anchorType = (AnchorPositionType)i;
                 double logicX = 0;
@@ -334,7 +334,7 @@ namespace UI.DotNetBaseUI.PhotoShowEditor.ElementModifiers
         public AnchorPositionType GetAnchorPositionType(PhotoShowControl ctrl, PhotoShowEditManipulatorEventArgs e)
         {
             double anchorRadius = Math.Pow(_anchorClientRadius / ctrl._zoomFactor, 2);
-            for (int i = 0; i <= 7; i++)
+            for (int i = 0; i <= (int)AnchorPositionType.Left; i++)
             {
                 AnchorPositionType anchorType = (AnchorPositionType)i;
                 double logicX = 0;
